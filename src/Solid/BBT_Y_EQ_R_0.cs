@@ -15,8 +15,8 @@ namespace DrawMethod_BBT_Y_EQ_R_0
         {
             return (new string[] { "BBT_Y_EQ_R_0" }, (s, d, tempIds) =>
             {
-                double EQL1 = d["EQL"];
-                double EQL2 = d["EQL1"];
+                double EQL = d["EQL"];
+                double EQL3 = d["EQL1"];
                 double BQL1 = d["BQL"];
                 double EQH1 = d["EQH1"];
                 double EQH2 = d["EQH2"];
@@ -28,9 +28,7 @@ namespace DrawMethod_BBT_Y_EQ_R_0
                 double a = d["a"] * Math.PI / 180;
                 double D = 5;
 
-                double EQL = EQL1 - EQL2 - BQL1;
-                double EQL3 = EQL2;
-                double BQL = EQL;
+                double BQL = EQL - EQL3 - BQL1;
                 double BQL2 = BQL1 / Math.Sin(a);
                 double CTL = D - (EQW1 - W) / Math.Sin(a) * P;
                 double CTL1 = D - (EQW1 - W) / Math.Sin(a) * P + EQW2 / Math.Sin(a) * P;
